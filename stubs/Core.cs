@@ -13,14 +13,13 @@ namespace Welririx.Core
 		public Result(object source, long code, ResultSeverity severity, string message)
 		{
 			Code = code;
-			Severity = severity;
+			IsSuccess = severity != ResultSeverity.Error;
 			Message = message;
 		}
 
 		public long Code { get; }
 		public string Message { get; }
-		public ResultSeverity Severity { get; }
-		public bool IsSuccess => Severity != ResultSeverity.Error;
+		public bool IsSuccess { get; }
 		public bool IsNoDataFound { get; private set; }
 
 		public static Result operator +(Result sum, Result added)

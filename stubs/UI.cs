@@ -11,17 +11,16 @@ namespace Welririx.UI.Web
 
 	public class CmdSetInternalButtonDisabled
 	{
+		private readonly string m_Button;
+
 		public CmdSetInternalButtonDisabled(string control, string button, bool disabled)
 		{
-			Control = control;
-			Button = button;
+			m_Button = control + "." + button;
 			Disabled = disabled;
 		}
 
-		public string Control { get; }
-		public string Button { get; }
 		public bool Disabled { get; }
-		public override string ToString() => $"SetInternalButtonDisabled {Control}.{Button} {Disabled}";
+		public override string ToString() => $"SetInternalButtonDisabled {m_Button} {Disabled}";
 	}
 
 	public abstract class VisualApplet
