@@ -180,8 +180,7 @@ namespace Welririx.Billing
 					else if (r.Code == 6011 || r.Code == 2018 )
 					{
 						this.SaveStateValue(m_Modify, "true");
-						string msgId = "RecordChanged";
-						r = DisplayMessage(msgId);
+						r = DisplayMessage("RecordChanged");
 						r += mailToConfigurationComponent.LoadByKey();
 					}
 					else
@@ -191,14 +190,11 @@ namespace Welririx.Billing
 				}
 				else
 				{
-					string msgId = string.Empty;
-					
 					// This code means two name parts share the same position; the user sees a
 					// message instead of a generic error.
 					if (r.Code == 6025999)
 					{
-						msgId = "NOSameOrderValues";
-						r = DisplayMessage(msgId);
+						r = DisplayMessage("NOSameOrderValues");
 					}
 					else
 					{
